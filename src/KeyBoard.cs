@@ -1523,32 +1523,32 @@ Line8(float x, float y, float delta)
 static byte[]
 EN(string en)
 {
-		return NISOO7.GetEN(en, GO.rcc);
+		return TORRORIO.GetEN(en, GO.rcc);
 }
 static byte[]
 UA(string ua)
 {
-		return NISOO7.GetUA(ua, GO.rcc);
+		return TORRORIO.GetUA(ua, GO.rcc);
 }
 static byte[]
 RU(string ru)
 {
-		return NISOO7.GetRU(ru, GO.rcc);
+		return TORRORIO.GetRU(ru, GO.rcc);
 }
 static byte[]
 NUM(string num)
 {
-		return NISOO7.GetNUM(num, GO.rcc);
+		return TORRORIO.GetNUM(num, GO.rcc);
 }
 static byte[]
 SMBL(string smbl)
 {
-		return NISOO7.GetSMBL(smbl, GO.rcc);
+		return TORRORIO.GetSMBL(smbl, GO.rcc);
 }
 static byte[]
 CNTR(string cntr)
 {
-		return NISOO7.GetCNTR(cntr, GO.rcc);
+		return TORRORIO.GetCNTR(cntr, GO.rcc);
 }
 public static void
 BSTextKeyBoard()

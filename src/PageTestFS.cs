@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.IO;
 using System.Collections.Generic;
-using AC = SELVIDEX7.AC;
+using AC = TORRORIO.AC;
 
 public class PageTestFS
 {
@@ -97,7 +97,7 @@ public class PageTestFS
             else
                 // Отримуємо з  бази всі теми розділу FS-репозитарію
             {
-                var CLstThemeDB = SELVIDEX7.PostG3(new AC { text = Cpar.text, t = "GetLstThemeFS" }).SortLstC();
+                var CLstThemeDB = TORRORIO.PostG3(new AC { text = Cpar.text, t = "GetLstThemeFS" }).SortLstC();
 
                 foreach (var CThemeDB in CLstThemeDB.LstC)
                     Cpar.C = new AC { text = Cpar.text, t = "Theme", n = CThemeDB.text };
@@ -113,7 +113,7 @@ public class PageTestFS
             else
                 // Отримуємо з  бази всі категорії теми 
             {
-                var CLstAssociateDB = SELVIDEX7.PostG3(new AC { text = Cpar.text, t = "LstAssociateFS", n = Cpar.n }).SortLstC();
+                var CLstAssociateDB = TORRORIO.PostG3(new AC { text = Cpar.text, t = "LstAssociateFS", n = Cpar.n }).SortLstC();
 
                 foreach (var CAssociateDB in CLstAssociateDB.LstC)
                     Cpar.C = new AC { text = Cpar.text, t = "Associate", n = Cpar.n, k = CAssociateDB.text, l = CAssociateDB.text };
@@ -130,7 +130,7 @@ public class PageTestFS
             else
                 // Отримуємо з  бази всі підкатегорії категорії
             {
-                var CLstAssociateDB = SELVIDEX7.PostG3(new AC { text = Cpar.text, t = "LstAssociateFS", n = Cpar.n, l = Cpar.l }).SortLstC();
+                var CLstAssociateDB = TORRORIO.PostG3(new AC { text = Cpar.text, t = "LstAssociateFS", n = Cpar.n, l = Cpar.l }).SortLstC();
 
                 foreach (var CAssociateDB in CLstAssociateDB.LstC)
                 {
@@ -157,7 +157,7 @@ public class PageTestFS
             if (name.Length != (AC.ToBA(name).Length))
                 name = AC.GetKey() + Path.GetExtension(Cpar.l);
 
-            SELVIDEX7.PostG3(new AC { text = Cpar.text, t = "ToTempFS", n = contents.Split(';')[0], l = name });
+            TORRORIO.PostG3(new AC { text = Cpar.text, t = "ToTempFS", n = contents.Split(';')[0], l = name });
             Application.OpenURL("https://docs.google.com/viewer?url=https://app.example/temp/"+name);
 
                     }

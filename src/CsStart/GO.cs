@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using static NISOO7;
+using static TORRORIO;
 
 public class GO : MonoBehaviour//GameObject
 {
@@ -283,7 +283,7 @@ public class GO : MonoBehaviour//GameObject
 //http://docs.unity3d.com/ScriptReference/TextMesh-fontSize.html
 //font size the font size to use (for dynamic fonts)
 //color the color of the rendered text
-    public static GameObject CreateText3D(string name,string text,Color32 color,int fontSize, Vector3 position,Vector3 scale,bool fCollider, bool fStatic)
+    public static GameObject CreateText3D(string name,string text,Color32 color,int fontSize, Vector3 position,Vector3 scale,bool fCollider=false, bool fStatic=false)
     {
         GameObject go = new GameObject(name);//https://docs.unity3d.com/ScriptReference/GameObject-ctor.html
         go.transform.position = position;
@@ -416,11 +416,11 @@ public class GO : MonoBehaviour//GameObject
 Texture2D txt2DR = new Texture2D(0, 0);
 if(nameImage.Contains("Gtk:"))
 {
-  txt2DR.LoadImage(NISOO7.GetImageGtk(nameImage.Replace("Gtk:","")));
+  txt2DR.LoadImage(TORRORIO.GetImageGtk(nameImage.Replace("Gtk:","")));
 }
 else
 {
-  txt2DR.LoadImage(NISOO7.GetImageRCC(nameImage,rcc));
+  txt2DR.LoadImage(TORRORIO.GetImageRCC(nameImage,rcc));
 }
 //==============================================
         //https://docs.unity3d.com/ScriptReference/Material-mainTexture.html
@@ -779,7 +779,7 @@ else
 //==========================================Sound=============================================
     public static void CreateSound(string nameSound)
     {
-      float[] Sample = NISOO7.GetSoundRCC(nameSound,rcc);
+      float[] Sample = TORRORIO.GetSoundRCC(nameSound,rcc);
       if(Sample!=null)
       {
       AudioClip myClip = AudioClip.Create(nameSound,Sample.Length,1,44100,false);

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using TORRORIO;
+using static TORRORIO;
 
 public class PageConfig {
 

@@ -3,7 +3,7 @@ using System.IO;
 
 using UnityEngine;
 
-using TORRORIO;
+using static TORRORIO;
 
 public class Init : MonoBehaviour
 {
