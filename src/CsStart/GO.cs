@@ -793,7 +793,7 @@ else
     {
       foreach(AC acGO in CLstGO.LstC)
       {
-        if(acGO.text == nameGO) return acGO;
+        if(acGO.text == nameGO && acGO.Link != null) return acGO;
       }
       return null;
     }

@@ -181,6 +181,8 @@ public class JobTests
     [Fact]
     public void FeedbackKeyboardTypesInEveryLayoutAndReturns()
     {
+        //the dictionary's keys, of the same names, stand closed beside the keyboard's
+        scene.EmptyWord();
         scene.Fly(PageFeedback._x, PageFeedback._y, PageFeedback._z);
         scene.Press("textInputFeedback");
         Assert.Null(GameObject.Find("textInputFeedback"));
@@ -212,8 +214,7 @@ public class JobTests
     [Fact]
     public void DictionaryWordIsTypedWithItsKeys()
     {
-        scene.Fly(PageDic._x, PageDic._y, PageDic._z);
-        scene.Press("textEnterWord");
+        scene.EmptyWord();
         Assert.Null(GameObject.Find("textEnterWord"));
         foreach (string key in new[] { "imagec", "imagea", "imaget", "imageSP" })
             scene.Press(key);

@@ -72,10 +72,11 @@ public class Scene
         while (Init.Cgoto.text != null) player.Frame();
     }
 
-    //In front of an object that a page has made.
+    //In front of an object that a page has made, shown or closed.
     public void Look(string name)
     {
-        Vector3 p = (Vector3)GO.FindGO(name).LstA[0].LstC[0].Content("position").Link;
+        AC go = GO.FindGO(name) ?? GO.FindGObyKey("*").LstC.First(c => c.text == name);
+        Vector3 p = (Vector3)go.LstA[0].LstC[0].Content("position").Link;
         Fly(p.x - 0.6f, p.y + 1.5f, p.z);
     }
 
@@ -94,6 +95,14 @@ public class Scene
     public string Named(string text)
     {
         return GameObject.scene.First(go => go.GetComponent<TextMesh>() != null && go.GetComponent<TextMesh>().text == text).name;
+    }
+
+    //The dictionary's word, emptied for typing.
+    public void EmptyWord()
+    {
+        Fly(PageDic._x, PageDic._y, PageDic._z);
+        if (GameObject.Find("textEnterWord") != null) Press("textEnterWord");
+        Press("imageDEL");
     }
 
     public string Error()
