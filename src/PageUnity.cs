@@ -22,7 +22,6 @@ public static void Index() {
    GO.AddPanel("panelUnity",10,10,new Vector3(_x-1.8f,_y-6f,_z+0.1f),key);
    GO.Back("imageBackUnity","PageHome",new Vector3(_x-1.5f,_y+2.9f,_z),key);
    GO.AddText("textUnity","Unity applications\nUnity додатки",GO.ColorBlue,16,new Vector3(_x-1f,_y+2.8f,_z),key);
-   GO.AddImage("imageUnityLogo","Unity_Logo.png",0.8f,0.8f,new Vector3(_x-1.2f,_y+1.5f,_z),key);
    string first="Win-, Unity-, Web-додатки на базі Хмар TORRORIO.\nWin-, Unity-, Web-applications based on TORRORIO Clouds.";
    GO.AddText("textUnity1",first,GO.ColorBlue,14,new Vector3(_x-0.6f,_y+1.8f,_z),key);
    string fourth   ="https://portal.example/Unity";

@@ -132,7 +132,6 @@ public partial class TORRORIO
             w.Write(ac.LstL.Count);
             foreach (AL L in ac.LstL)
             {
-                w.Write(L.output);
                 if (L.l is List<byte>) { w.Write((byte)1); w.Write((L.l as List<byte>).Count); foreach (byte v in L.l as List<byte>) w.Write(v); }
                 else if (L.l is List<UInt16>) { w.Write((byte)2); w.Write((L.l as List<UInt16>).Count); foreach (UInt16 v in L.l as List<UInt16>) w.Write(v); }
                 else if (L.l is List<UInt32>) { w.Write((byte)3); w.Write((L.l as List<UInt32>).Count); foreach (UInt32 v in L.l as List<UInt32>) w.Write(v); }
@@ -159,7 +158,7 @@ public partial class TORRORIO
             count = r.ReadInt32();
             for (int i = 0; i < count; i++)
             {
-                AL L = new AL { output = r.ReadSingle() };
+                AL L = new AL();
                 byte type = r.ReadByte();
                 int n = type == 0 ? 0 : r.ReadInt32();
                 if (type == 1) { List<byte> v = new List<byte>(); for (int j = 0; j < n; j++) v.Add(r.ReadByte()); L.l = v; }
