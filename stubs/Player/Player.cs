@@ -28,6 +28,7 @@ public class Player
     private DateTime waitUntil = DateTime.MinValue;
     private string release;
     private bool quitReported;
+    private int frames;
 
     public Player(string dataPath, TextWriter output)
     {
@@ -68,12 +69,14 @@ public class Player
             if (Press(release)) Input.mouseUp = true;
             release = null;
         }
-        else if (commands.Count > 0 && DateTime.Now >= waitUntil)
+        //the user acts on what a frame has shown
+        else if (frames > 0 && commands.Count > 0 && DateTime.Now >= waitUntil)
         {
             Do(commands.Dequeue().Trim());
         }
 
         Call("Update");
+        frames++;
         Input.mouseDown = Input.mouseUp = false;
         Input.keysDown.Clear();
         Input.keysUp.Clear();
