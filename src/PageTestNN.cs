@@ -119,7 +119,9 @@ public class PageTestNN
         List<float> vector = new List<float>(grid);
         TORRORIO.NN.ToAMVector(vector);
         List<float> output = nn.Compute(vector);
-        int digit = output.IndexOf(TORRORIO.NN.GetMax(output));
+        int digit = 0;
+        for (int d = 1; d < output.Count; d++)
+            if (output[d] > output[digit]) digit = d;
 
         string text = "Digit " + digit + "\n";
         for (int d = 0; d < output.Count; d++)

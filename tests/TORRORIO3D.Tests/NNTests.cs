@@ -17,23 +17,23 @@ public class NNPageTests
     public void TheGridRecognisesTheNearestDigit()
     {
         scene.Fly(PageTestNN._x, PageTestNN._y, PageTestNN._z);
-        //the cells of 1: ..#.. .##.. ..#.. ..#.. ..#.. ..#.. .###.
-        foreach (string cell in new[] { "pre20", "pre11", "pre21", "pre22", "pre23", "pre24", "pre25", "pre16", "pre26", "pre36" })
+        //the cells of 7: ##### ....# ...#. ..#.. .#... .#... .#... (every output is below zero)
+        foreach (string cell in new[] { "pre00", "pre10", "pre20", "pre30", "pre40", "pre41", "pre32", "pre23", "pre14", "pre15", "pre16" })
             scene.Run("click " + cell);
-        Assert.StartsWith("Digit 1\n", scene.Text("textNN"));
+        Assert.StartsWith("Digit 7\n", scene.Text("textNN"));
         Assert.True(GO.IsColorBlue(GameObject.Find("pre20").GetComponent<MeshRenderer>().material.color));
 
         scene.Run("click pre00", "click pre46");
-        Assert.StartsWith("Digit 1\n", scene.Text("textNN"));
-        scene.Run("click pre00");
-        Assert.True(GO.IsColorGainsboro(GameObject.Find("pre00").GetComponent<MeshRenderer>().material.color));
+        Assert.StartsWith("Digit 7\n", scene.Text("textNN"));
+        scene.Run("click pre46");
+        Assert.True(GO.IsColorGainsboro(GameObject.Find("pre46").GetComponent<MeshRenderer>().material.color));
 
         //the grid keeps its state when the page is closed and restored
         string shown = scene.Text("textNN");
         scene.Fly(PageHome._x, PageHome._y, PageHome._z);
         scene.Fly(PageTestNN._x, PageTestNN._y, PageTestNN._z);
         Assert.Equal(shown, scene.Text("textNN"));
-        Assert.True(GO.IsColorBlue(GameObject.Find("pre46").GetComponent<MeshRenderer>().material.color));
+        Assert.True(GO.IsColorBlue(GameObject.Find("pre10").GetComponent<MeshRenderer>().material.color));
         Assert.True(GO.IsColorGainsboro(GameObject.Find("pre00").GetComponent<MeshRenderer>().material.color));
     }
 }
