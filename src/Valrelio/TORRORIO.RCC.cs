@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 
 
 public partial class TORRORIO
@@ -52,7 +53,7 @@ public partial class TORRORIO
         r.ReadBytes(12); //RIFF, размер, WAVE
         while (r.BaseStream.Position + 8 <= wav.Length)
         {
-            string id = new string(r.ReadChars(4));
+            string id = Encoding.ASCII.GetString(r.ReadBytes(4));
             int size = r.ReadInt32();
             if (id != "data")
             {

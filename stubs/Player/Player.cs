@@ -154,7 +154,8 @@ public class Player
     public static Vector3? ScreenPoint(Vector3 position)
     {
         Camera camera = Camera.main;
-        Vector3 d = position - camera.transform.position;
+        Vector3 c = camera.transform.position;
+        Vector3 d = new Vector3(position.x - c.x, position.y - c.y, position.z - c.z);
         if (d.z <= 0) return null;
         float tan = (float)Math.Tan(camera.fieldOfView * Math.PI / 360);
         float half = camera.pixelHeight / 2f;

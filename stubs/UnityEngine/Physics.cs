@@ -49,7 +49,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static class Physics
@@ -71,7 +70,6 @@ namespace UnityEngine
                 {
                     nearest = t;
                     hitInfo.collider = box;
-                    hitInfo.distance = t;
                 }
             }
             return hitInfo.collider != null;
