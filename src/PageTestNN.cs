@@ -119,9 +119,7 @@ public class PageTestNN
         List<float> vector = new List<float>(grid);
         TORRORIO.NN.ToAMVector(vector);
         List<float> output = nn.Compute(vector);
-        int digit = 0;
-        for (int d = 1; d < output.Count; d++)
-            if (output[d] > output[digit]) digit = d;
+        int digit = output.IndexOf(TORRORIO.NN.GetMax(output));
 
         string text = "Digit " + digit + "\n";
         for (int d = 0; d < output.Count; d++)

@@ -42,14 +42,14 @@ public partial class TORRORIO
         }
         public static float GetMin(List<float> LstFloat)
         {
-            float min = 0;
+            float min = LstFloat.Count > 0 ? LstFloat[0] : 0;
             foreach (float f in LstFloat)
                 if (f < min) min = f;
             return min;
         }
         public static float GetMax(List<float> LstFloat)
         {
-            float max = 0;
+            float max = LstFloat.Count > 0 ? LstFloat[0] : 0;
             foreach (float f in LstFloat)
                 if (f > max) max = f;
             return max;

@@ -72,6 +72,13 @@ public class NNTests
     }
 
     [Fact]
+    public void GetMinAndGetMaxFindTheSmallestAndLargestElement()
+    {
+        Assert.Equal(0.2f, NN.GetMin(new List<float> { 0.9f, 0.2f, 0.5f }));
+        Assert.Equal(-0.2f, NN.GetMax(new List<float> { -0.9f, -0.2f, -0.5f }));
+    }
+
+    [Fact]
     public void ToAMVectorTurnsZerosIntoMinusOnes()
     {
         List<float> vector = new List<float> { 0, 1, 0 };
