@@ -29,7 +29,7 @@ Index()
                        new Vector3( _x - 1.5f, _y + 2.9f, _z), 
                        "KeyBoard.Back", key);
                 TextKeyBoard("_");
-                KeyBoardENL();
+                Input(fEN);
 }
 public static void
 Input(string s)

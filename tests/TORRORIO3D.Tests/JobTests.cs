@@ -198,14 +198,20 @@ public class JobTests
         Assert.Equal("hiHЙЙй1! ", scene.Text("textTextFeedback"));
         Assert.Equal("hiHЙЙй1! ", GO.FindGO("textSendFeedback").n);
 
-        //a second time the keyboard opens anew; ESC and Back return to the page
+        //a second time the keyboard opens anew, in the layout it was left in; ESC and Back return to the page
         scene.Press("textInputMail");
         scene.Press("imagea");
         Assert.Equal("a_", scene.Text("textTextKeyBoard"));
+        scene.Press("imageSHIFT");
+        scene.Press("image_ru");
         scene.Press("imageESC");
         Assert.NotNull(GameObject.Find("textInputMail"));
         Assert.Null(GameObject.Find("textTextMail"));
         scene.Press("textInputFeedback");
+        Assert.NotNull(GameObject.Find("imageRUU1"));
+        scene.Press("imageSHIFT");
+        Assert.NotNull(GameObject.Find("imageRUL1"));
+        scene.Press("image_en");
         scene.Press("imageBackKeyBoard");
         Assert.NotNull(GameObject.Find("textInputFeedback"));
         Assert.Null(GameObject.Find("imageq"));
