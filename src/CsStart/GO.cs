@@ -11,13 +11,13 @@ public class GO : MonoBehaviour//GameObject
     public static Shader        shaderSelfIllumin_VertexLit         = null;
 
 
-    public static Color32       ColorBlue                           = new Color32((byte)0,(byte)0,(byte)255,(byte)255);
-    public static Color32       ColorDarkCyan                       = new Color32((byte)0,(byte)139,(byte)139,(byte)255);
-    public static Color32       ColorCloud                          = new Color32((byte)250,(byte)246,(byte)237,(byte)255);
-    public static Color32       ColorRed                            = new Color32((byte)255,(byte)0,(byte)0,(byte)255);
-    public static Color32       ColorClick                          = new Color32((byte)61,(byte)180,(byte)255,(byte)255);
-    public static Color32       ColorLightYellow                    = new Color32((byte)255,(byte)255,(byte)224,(byte)255);
-    public static Color32       ColorGainsboro                      = new Color32((byte)220,(byte)220,(byte)220,(byte)255);
+    public static Color32       ColorBlue                           = new Color32(0,0,255,255);
+    public static Color32       ColorDarkCyan                       = new Color32(0,139,139,255);
+    public static Color32       ColorCloud                          = new Color32(250,246,237,255);
+    public static Color32       ColorRed                            = new Color32(255,0,0,255);
+    public static Color32       ColorClick                          = new Color32(61,180,255,255);
+    public static Color32       ColorLightYellow                    = new Color32(255,255,224,255);
+    public static Color32       ColorGainsboro                      = new Color32(220,220,220,255);
 
     public static GameObject    goUp = null;
     public static GameObject    goDown = null;
@@ -726,14 +726,12 @@ else
     {
         float width  = 0.4f;
         float height = 0.4f;
-        Shader shaderLocal = shaderSelfIllumin_VertexLit;
-        Color32 colorLocal = ColorGainsboro;
         List<AC> lstLocal = new List<AC>();
-        GameObject go = CreatePlane(name,image,colorLocal,shaderLocal,width,height,position,true,true);
+        GameObject go = CreatePlane(name,image,ColorGainsboro,shaderSelfIllumin_VertexLit,width,height,position,true,true);
         AC goData = new AC{text=name,t="ImageBA",n="true",k="true",l=(width.ToString()+"x"+height.ToString()),b=image};
         goData.C = new AC{t="position",Link=position};
-        goData.C = new AC{t="shader",Link=shaderLocal};
-        goData.C = new AC{t="color",Link=colorLocal};
+        goData.C = new AC{t="shader",Link=shaderSelfIllumin_VertexLit};
+        goData.C = new AC{t="color",Link=ColorGainsboro};
         lstLocal.Add(CLstGO.C = new AC{text=name,t="GO",k=key,Link=go,l=link,A=new AC.AA{C=goData}});
       return lstLocal;
     }
