@@ -117,7 +117,7 @@ public class PageDic {
 		GO.DestroyGObyKey(key+"key");
 
 		float pos=0.5f;
-		float x=_x+-1.7f;
+		float x=_x-1.7f;
 		float y=_y+1.0f;
 		GO.AddKey("imageq", EN("q"), new Vector3(x+0.0f*pos, y, _z), "PageDic.Input.q", key+"key");
 		GO.AddKey("imagew", EN("w"), new Vector3(x+1.0f*pos, y, _z), "PageDic.Input.w", key+"key");
