@@ -11,7 +11,7 @@ public static float _x = 0.0f;
 public static float _y = 0.0f;
 public static float _z = 0.0f;
 static string key = "KeyBoard";
-static string fEN = "en";
+static string language = "en";
 public static void
 InitPage(float x, float y, float z)
 {
@@ -29,7 +29,7 @@ Index()
                        new Vector3( _x - 1.5f, _y + 2.9f, _z), 
                        "KeyBoard.Back", key);
                 TextKeyBoard("_");
-                Input(fEN);
+                Input(language);
 }
 public static void
 Input(string s)
@@ -38,30 +38,30 @@ Input(string s)
 	{
 		if(fSHIFT)
 		{
-                    if(fEN == "en") KeyBoardENL(); else if(fEN == "ru") KeyBoardRUL();
-                    if(fEN == "ua") KeyBoardUAL();
+                    if(language == "en") KeyBoardENL(); else if(language == "ru") KeyBoardRUL();
+                    if(language == "ua") KeyBoardUAL();
 			fSHIFT = false;
 		}
 		else
 		{
-                    if(fEN == "en") KeyBoardENU(); else if(fEN == "ru") KeyBoardRUU();
-                    if(fEN == "ua") KeyBoardUAU();
+                    if(language == "en") KeyBoardENU(); else if(language == "ru") KeyBoardRUU();
+                    if(language == "ua") KeyBoardUAU();
 			fSHIFT = true;
 		}
 	}
 	else if(s == "en")
 	{
-		fEN = s;
+		language = s;
 		if(fSHIFT) KeyBoardENU(); else KeyBoardENL();
 	}
 	else if(s == "ru")
 	{
-		fEN = s;
+		language = s;
 		if(fSHIFT) KeyBoardRUU(); else KeyBoardRUL();
 	}
 	else if(s == "ua")
 	{
-		fEN = s;
+		language = s;
 		if(fSHIFT) KeyBoardUAU(); else KeyBoardUAL();
 	}
 	else if(s == "ENTER")
