@@ -6,16 +6,16 @@ using Xunit;
 using static TORRORIO;
 
 [Collection("Scene")]
-public class JobTests
+public class PageTests
 {
     private readonly Scene scene;
 
-    public JobTests(Scene scene)
+    public PageTests(Scene scene)
     {
         this.scene = scene;
     }
 
-    private static Vector3 Camera3 { get { return Camera.main.transform.position; } }
+    private static Vector3 CameraPosition { get { return Camera.main.transform.position; } }
 
     //What a page shows: each live object of its key with its text.
     private static string Page(string key)
@@ -53,25 +53,25 @@ public class JobTests
     {
         scene.Fly(PageHome._x, PageHome._y, PageHome._z);
         string home = Page("PageHome");
-        Vector3 start = Camera3;
+        Vector3 start = CameraPosition;
 
         scene.Run("down UpArrow", "wait 0.1", "up UpArrow");
-        Assert.True(Camera3.y > start.y);
+        Assert.True(CameraPosition.y > start.y);
         scene.Run("down pikoLeft", "wait 0.1", "up pikoLeft");
-        Assert.True(Camera3.x < start.x);
+        Assert.True(CameraPosition.x < start.x);
         Assert.True(GO.IsColorDarkCyan(GO.goLeft.GetComponent<MeshRenderer>().material.color));
 
         scene.Run("down Delete", "wait 0.5", "up Delete");
-        Assert.InRange(Camera3.z, -20f, -19.9f);
+        Assert.InRange(CameraPosition.z, -20f, -19.9f);
 
         scene.Run("down Insert");
-        while (Camera3.z < 0) scene.player.Frame();
+        while (CameraPosition.z < 0) scene.player.Frame();
         scene.Run("up Insert");
         Assert.NotNull(GameObject.Find("panelUnity"));
         Assert.Null(GameObject.Find("panelHome"));
 
         scene.Run("down Delete");
-        while (Camera3.z > -2) scene.player.Frame();
+        while (CameraPosition.z > -2) scene.player.Frame();
         scene.Run("up Delete");
         Assert.Null(GameObject.Find("panelUnity"));
         Assert.Equal(home, Page("PageHome"));
