@@ -30,7 +30,7 @@ public static void Index() {
    GO.AddImageTextUnderlineLink("textJoinProductsProducts", "blueball.png", fourth4, fourthU4, GO.ColorBlue, 14, 0.4f, 0.4f, new Vector3(_x - 1f, _y + 0.8f, _z), new Vector3(_x - 0.5f, _y + 1f, _z), "PageJoinProducts", key);
     string fourth5 = "Продукція для Хмари2\nCloud2 products";
     string fourthU5 = "___________________\n_____________";
-   GO.AddImageTextUnderlineLink("textCloud2ProductsProducts", "blueball.png", fourth5, fourthU5, GO.ColorBlue, 14, 0.4f, 0.4f, new Vector3(_x - 1f, _y - 0.3f, _z), new Vector3(_x - 0.5f, _y + 0f, _z), "PageCloud2Products", key);
+   GO.AddImageTextUnderlineLink("textCloud2ProductsProducts", "blueball.png", fourth5, fourthU5, GO.ColorBlue, 14, 0.4f, 0.4f, new Vector3(_x - 1f, _y - 0.3f, _z), new Vector3(_x - 0.5f, _y, _z), "PageCloud2Products", key);
     string fourth6 = "NeuroCloud products\nПродукція для НейроХмари";
     string fourthU6 = "_________________\n_______________________";
    GO.AddImageTextUnderlineLink("textNeuroCloudProductsProducts", "blueball.png", fourth6, fourthU6, GO.ColorBlue, 14, 0.4f, 0.4f, new Vector3(_x - 1f, _y - 1.3f, _z), new Vector3(_x - 0.5f, _y - 1f, _z), "PageNeuroCloudProducts", key);
