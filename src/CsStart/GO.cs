@@ -817,7 +817,7 @@ else
         {
           if(acGO.Link!=null)
           {
-            UnityEngine.Object.Destroy(acGO.Link as GameObject);
+            DestroyGameObject(acGO.Link as GameObject);
             acGO.Link = null;
           }
           CLstGO.LstC.Remove(acGO);
@@ -835,7 +835,7 @@ else
         {
           if(acGO.Link!=null)
           {
-            UnityEngine.Object.Destroy(acGO.Link as GameObject);
+            DestroyGameObject(acGO.Link as GameObject);
             acGO.Link = null;
           }
            lstLocalCGO.C = acGO;
@@ -853,7 +853,7 @@ else
         {
           if(cGO.Link!=null)
           {
-            UnityEngine.Object.Destroy(cGO.Link as GameObject);
+            DestroyGameObject(cGO.Link as GameObject);
             cGO.Link = null;
           }
         }
@@ -925,8 +925,21 @@ else
     {
       if(Cgo.Link!=null)
       {
-        UnityEngine.Object.Destroy(Cgo.Link as GameObject);
+        DestroyGameObject(Cgo.Link as GameObject);
         Cgo.Link = null;
       }
+    }
+
+    //The mesh, material and texture made for a plane are its own, and Unity does not free them with the object.
+    private static void DestroyGameObject(GameObject go)
+    {
+      MeshFilter meshFilterLocal = go.GetComponent<MeshFilter>();
+      if(meshFilterLocal!=null)
+      {
+        UnityEngine.Object.Destroy(meshFilterLocal.sharedMesh);
+        UnityEngine.Object.Destroy(go.GetComponent<MeshRenderer>().material.mainTexture);
+        UnityEngine.Object.Destroy(go.GetComponent<MeshRenderer>().material);
+      }
+      UnityEngine.Object.Destroy(go);
     }
 }

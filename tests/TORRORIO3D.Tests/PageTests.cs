@@ -64,11 +64,16 @@ public class PageTests
         scene.Run("down Delete", "wait 0.5", "up Delete");
         Assert.InRange(CameraPosition.z, -20f, -19.9f);
 
+        GameObject panel = GameObject.Find("panelHome");
+        Mesh mesh = panel.GetComponent<MeshFilter>().sharedMesh;
+        Material material = panel.GetComponent<MeshRenderer>().material;
+        Texture texture = GameObject.Find("imageNISOO7Home").GetComponent<MeshRenderer>().material.mainTexture;
         scene.Run("down Insert");
         while (CameraPosition.z < 0) scene.player.Frame();
         scene.Run("up Insert");
         Assert.NotNull(GameObject.Find("panelUnity"));
         Assert.Null(GameObject.Find("panelHome"));
+        Assert.True(mesh == null && material == null && texture == null);
 
         scene.Run("down Delete");
         while (CameraPosition.z > -2) scene.player.Frame();
