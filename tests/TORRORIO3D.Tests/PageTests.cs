@@ -80,6 +80,13 @@ public class PageTests
         scene.Run("up Delete");
         Assert.Null(GameObject.Find("panelUnity"));
         Assert.Equal(home, Page("PageHome"));
+
+        //held to a bound, an arrow's button lets go, as Insert's and Delete's do
+        scene.Run("down LeftArrow", "wait 0.5");
+        Assert.True(GO.IsColorDarkCyan(GO.goLeft.GetComponent<MeshRenderer>().material.color));
+        scene.Run("up LeftArrow", "down UpArrow", "wait 0.5");
+        Assert.True(GO.IsColorDarkCyan(GO.goUp.GetComponent<MeshRenderer>().material.color));
+        scene.Run("up UpArrow");
     }
 
     [Fact]

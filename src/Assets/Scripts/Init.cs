@@ -484,22 +484,22 @@ public class Init : MonoBehaviour
 		
 		if ( cameraGO.transform.position.x + delta.x < -12 )
 		{
-			ResetRight();
+			ResetLeft();
 			delta.x = 0;
 		}
 		if ( cameraGO.transform.position.x + delta.x > 15 )
 		{
-			ResetLeft();
+			ResetRight();
 			delta.x = 0;
 		}
 		if ( cameraGO.transform.position.y + delta.y < -10 )
 		{
-			ResetUp();
+			ResetDown();
 			delta.y = 0;
 		}
 		if ( cameraGO.transform.position.y + delta.y > 10 )
 		{
-			ResetDown();
+			ResetUp();
 			delta.y = 0;
 		}
 		if ( cameraGO.transform.position.z + delta.z < -20 )
