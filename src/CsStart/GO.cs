@@ -784,6 +784,7 @@ else
       //Set the date of the emplary clip
       myClip.SetData(Sample,0);
       AudioSource.PlayClipAtPoint(myClip,new Vector3(0,0,0));// AudioSource.PlayClipAtPoint(AudioClip,Vector3), which plays a clip immediately at a point in the game scene:
+      UnityEngine.Object.Destroy(myClip,myClip.length);// the clip goes when it has played
       }
     }
 //=======================================================================================

@@ -76,6 +76,11 @@ public class Player
         }
 
         Call("Update");
+        foreach (KeyValuePair<UnityEngine.Object, DateTime> due in UnityEngine.Object.delayed.FindAll(d => d.Value <= DateTime.Now))
+        {
+            UnityEngine.Object.Destroy(due.Key);
+            UnityEngine.Object.delayed.Remove(due);
+        }
         frames++;
         Input.mouseDown = Input.mouseUp = false;
         Input.keysDown.Clear();

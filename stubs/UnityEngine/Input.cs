@@ -60,6 +60,8 @@ namespace UnityEngine
         public int channels, frequency;
         public float[] samples;
 
+        public float length { get { return samples.Length / channels / (float)frequency; } }
+
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
             return new AudioClip { name = name, channels = channels, frequency = frequency, samples = new float[lengthSamples * channels] };

@@ -20,6 +20,14 @@ namespace UnityEngine
             }
         }
 
+        //What Destroy(obj, t) keeps until its time; the player destroys it in the first frame after.
+        public static List<KeyValuePair<Object, System.DateTime>> delayed = new List<KeyValuePair<Object, System.DateTime>>();
+
+        public static void Destroy(Object obj, float t)
+        {
+            delayed.Add(new KeyValuePair<Object, System.DateTime>(obj, System.DateTime.Now.AddSeconds(t)));
+        }
+
         public static bool operator ==(Object x, Object y)
         {
             bool xNull = x is null || x.destroyed;

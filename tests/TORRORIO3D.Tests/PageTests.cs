@@ -37,6 +37,11 @@ public class PageTests
         Assert.Subset(scene.firstFrame.ToHashSet(), new[] { "pikoUp", "pikoDown", "pikoLeft", "pikoRight", "pikoI", "pikoD", "panelHome", "panelAbout", "panelOffice", "textExitHome" }.ToHashSet());
         Assert.DoesNotContain("panelUnity", scene.firstFrame);
         Assert.Null(scene.firstError);
+
+        GO.CreateSound("sel.wav");
+        AudioClip clip = AudioSource.played[^1];
+        scene.Run("wait " + (clip.length + 0.1f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Assert.True(clip == null);
     }
 
     [Fact]
