@@ -158,7 +158,7 @@ public class PageTestFS
                 name = AC.GetKey() + Path.GetExtension(Cpar.l);
 
             TORRORIO.PostG3(new AC { text = Cpar.text, t = "ToTempFS", n = contents.Split(';')[0], l = name });
-            Application.OpenURL("https://docs.google.com/viewer?url=https://app.example/temp/"+name);
+            Application.OpenURL("https://docs.google.com/viewer?url=https://app.example/temp/"+Uri.EscapeDataString(Uri.EscapeDataString(name)));// the name in the temp path, and that path in the viewer's url
 
                     }
 

@@ -100,6 +100,8 @@ public class CloudTests
         string copy = Directory.GetFiles(scene.cloud.temp).Single(f => Path.GetFileName(f).Length == 36);
         Assert.Equal("Звіт за рік.\n", File.ReadAllText(copy));
         Assert.Contains("/temp/" + Path.GetFileName(copy), opened);
+        opened = scene.Press(scene.Named("plan #1 & 2.txt"));
+        Assert.Contains("open https://docs.google.com/viewer?url=https://app.example/temp/plan%2520%25231%2520%2526%25202.txt", opened);
 
         scene.Press(scene.Named("Documents"));
         Assert.Null(GameObject.scene.FirstOrDefault(go => go.GetComponent<TextMesh>() != null && go.GetComponent<TextMesh>().text == "Contracts/"));
