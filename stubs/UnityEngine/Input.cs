@@ -1,4 +1,4 @@
-// Stand-in for Unity's Input, Application, Cursor, AudioClip and AudioSource. Their state is public,
+// Stand-in for Unity's Input, Application, Cursor, AudioClip, AudioSource and Debug. Their state is public,
 // so the stand-in player (stubs/Player) sets what the user does and reads what the program asks for.
 using System.Collections.Generic;
 
@@ -80,5 +80,11 @@ namespace UnityEngine
         public static List<AudioClip> played = new List<AudioClip>();
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { played.Add(clip); }
+    }
+
+    public static class Debug
+    {
+        //Unity's player writes it to its log; this one to standard error.
+        public static void LogError(object message) { System.Console.Error.WriteLine(message); }
     }
 }

@@ -1051,7 +1051,14 @@ public class Init : MonoBehaviour
 	
 	public static void Error(string error)
 	{
-		textErrorGO.GetComponent<TextMesh>().text = error;
+		if (textErrorGO != null)
+		{
+			textErrorGO.GetComponent<TextMesh>().text = error;
+		}
+		else
+		{
+			Debug.LogError(error);
+		}
 	}
 	
 	public static void ClearError()
