@@ -770,7 +770,7 @@ else
       List<AC> lstLocal = new List<AC>();
       for (int i = begin; i <= end; i++)
       {
-        lstLocal.AddRange(AddTextUnderlineLink(name+i.ToString(),i.ToString(),"_", color, 24, new Vector3(position.x + i * step, position.y, position.z), link + i.ToString(),key));
+        lstLocal.AddRange(AddTextUnderlineLink(name+i.ToString(),i.ToString(),"_", color, fontSize, new Vector3(position.x + i * step, position.y, position.z), link + i.ToString(),key));
       }
       return lstLocal;
     }
