@@ -937,9 +937,10 @@ else
       MeshFilter meshFilterLocal = go.GetComponent<MeshFilter>();
       if(meshFilterLocal!=null)
       {
+        MeshRenderer rendererGO = go.GetComponent<MeshRenderer>();
         UnityEngine.Object.Destroy(meshFilterLocal.sharedMesh);
-        UnityEngine.Object.Destroy(go.GetComponent<MeshRenderer>().material.mainTexture);
-        UnityEngine.Object.Destroy(go.GetComponent<MeshRenderer>().material);
+        UnityEngine.Object.Destroy(rendererGO.material.mainTexture);
+        UnityEngine.Object.Destroy(rendererGO.material);
       }
       UnityEngine.Object.Destroy(go);
     }
